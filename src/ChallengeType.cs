@@ -1,0 +1,8 @@
+public enum ChallengeType
+{
+    falldown,
+    hithead,
+    wormhole,
+    maze,
+    ghost,
+}
