@@ -264,7 +264,8 @@ public class LuckPanel : MonoBehaviour
         if (result != 7)
         {            
             coinAnimObjsTran.position = Items[itmeIndex].position;
-            StartCoroutine(CoinAnim(coinNum));
+            // The facade runs the payout, so closing the panel does not stop it.
+            GameFacade.Instance.StartCoroutine(CoinAnim(coinNum));
         }
     }
     /// <summary>

@@ -109,6 +109,26 @@ public class LuckPanelTests : IDisposable
         Assert.True(Shown("againBtn"));
     }
 
+    [Fact]
+    public void ClosingRightAfterTheStopStillPaysTheCoins()
+    {
+        int prize = 0;
+        while (prize == 0)
+        {
+            Click("RewardPanel/closeBtn");
+            luck.gameObject.SetActive(true);
+            while (!Shown("againBtn"))
+            {
+                MonoBehaviour.Step();
+            }
+            prize = Prize();
+        }
+
+        Click("RewardPanel/closeBtn");
+
+        Assert.Equal(OldTotal + prize, PlayerPrefs.GetInt("coinNum"));
+    }
+
     [Theory]
     [InlineData(true, false, true)]
     [InlineData(false, false, false)]
