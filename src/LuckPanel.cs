@@ -167,17 +167,17 @@ public class LuckPanel : MonoBehaviour
         if (isRot)
         {
             int index = currentIndex;
-            float timer2 = 0;
+            float extraWait = 0;
             while (true)
             {
                 if (timer <= 0)
                 {
 
-                    yield return new WaitForSeconds(Time.fixedDeltaTime * 5 + timer2);
-                    timer2 += 0.05f;
-                    if (timer2 >= 0.8f)
+                    yield return new WaitForSeconds(Time.fixedDeltaTime * 5 + extraWait);
+                    extraWait += 0.05f;
+                    if (extraWait >= 0.8f)
                     {
-                        timer2 = 0f;
+                        extraWait = 0f;
                         isRot = false;
                         // The loop breaks before the index advances, so the prize paid is the slot
                         // the highlight is already on.
@@ -223,11 +223,11 @@ public class LuckPanel : MonoBehaviour
     /// <summary>
     /// 发奖
     /// </summary>
-    private void GetReward(int itmeIndex)
+    private void GetReward(int itemIndex)
     {
         // The prize id, not the slot, sets the payout. Ids 0 to 6 are coin amounts, and id 7 is
         // the double reward.
-        int result = rewardResults[itmeIndex];
+        int result = rewardResults[itemIndex];
         int coinNum = 0;
         switch (result)
         {
@@ -258,12 +258,12 @@ public class LuckPanel : MonoBehaviour
             default:
                 break;
         }        
-        flashObject = Items[itmeIndex].transform.Find("flash").gameObject;
+        flashObject = Items[itemIndex].transform.Find("flash").gameObject;
         flashObject.SetActive(true);        
         // The double reward gives no coins, so the coin fly animation and the save are skipped.
         if (result != 7)
         {            
-            coinAnimObjsTran.position = Items[itmeIndex].position;
+            coinAnimObjsTran.position = Items[itemIndex].position;
             // The facade runs the payout, so closing the panel does not stop it.
             GameFacade.Instance.StartCoroutine(CoinAnim(coinNum));
         }
