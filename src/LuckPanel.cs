@@ -35,7 +35,7 @@ public class LuckPanel : MonoBehaviour
         closeBtn = transform.Find("RewardPanel/closeBtn").GetComponent<Button>();
         rewardAgainBtn = transform.Find("againBtn").GetComponent<Button>();
         okBtn = transform.Find("OKBtn").GetComponent<Button>();
-        coinAnimObjsTran = transform.Find("CoinAnimObjs").transform;
+        coinAnimObjsTran = transform.Find("CoinAnimObjs");
         // The inspector value is replaced here, so the coin animation always uses the children of
         // CoinAnimObjs in hierarchy order.
         coinAnimObjs = new GameObject[coinAnimObjsTran.childCount];
@@ -258,7 +258,7 @@ public class LuckPanel : MonoBehaviour
             default:
                 break;
         }        
-        flashObject = Items[itemIndex].transform.Find("flash").gameObject;
+        flashObject = Items[itemIndex].Find("flash").gameObject;
         flashObject.SetActive(true);        
         // The double reward gives no coins, so the coin fly animation and the save are skipped.
         if (result != 7)
@@ -369,7 +369,7 @@ public class LuckPanel : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         for (int i = 0; i < coinAnimObjs.Length; i++)
         {
-            coinAnimObjs[i].gameObject.SetActive(true);
+            coinAnimObjs[i].SetActive(true);
             yield return new WaitForSeconds(0.05f);
         }
         yield return new WaitForSeconds(0.5f);

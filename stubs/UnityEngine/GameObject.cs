@@ -17,7 +17,6 @@ namespace UnityEngine
 
         public Transform transform { get; }
         public bool activeSelf { get; private set; } = true;
-        public GameObject gameObject => this;
 
         public void SetActive(bool value)
         {
